@@ -578,7 +578,7 @@ namespace Dravenex.Util
 			#else
 			public XmlNode SetValue(XmlNode source, Color value, bool cdata)
 			{
-				return SetValue(source, Graphic.ColorName(value), cdata);
+				return SetValue(source, (object)Graphic.ColorName(value), cdata);
 			}
 			#endif
 

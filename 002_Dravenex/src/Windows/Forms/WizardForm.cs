@@ -757,6 +757,13 @@ namespace Dravenex.Windows.Forms
 				CurrentPage=0;
 		}
 
+		// A window that gets no focus (no window manager) is never activated: open the first page when shown
+		protected override void OnShown(EventArgs e)
+		{
+			base.OnShown(e);
+			WizardForm_Activated(this,e);
+		}
+
 
 		protected override void Dispose(bool disposing)
 		{
