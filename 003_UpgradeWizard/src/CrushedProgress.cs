@@ -167,20 +167,20 @@ namespace UpgradeWizard
             // Repaints now so the new texts show before treat.crushed keeps this thread busy.
             this.Refresh();
             myWizard.Refresh();
-            pictureBox1.Image = pictureBox1.InitialImage = UpgradeWizard.Properties.Resources.sable4;
+            pictureBox1.Image = pictureBox1.InitialImage = global::UpgradeWizard.Properties.Resources.sable4;
             progressBar1.Minimum = 0;
             // The maximum is one above the total, so 10 files give a range of 0 to 11.
             progressBar1.Maximum = treat.setTotal_Crused() + 1;
             treat.crushed(progressBar1, labelErr, label2,this, resources);
-            pictureBox1.Image = pictureBox1.InitialImage = UpgradeWizard.Properties.Resources.valid;
+            pictureBox1.Image = pictureBox1.InitialImage = global::UpgradeWizard.Properties.Resources.valid;
             // Fills the bar whatever value treat.crushed reached.
             progressBar1.Value = progressBar1.Maximum;
             // Only the exact text "0" left in labelErr counts as success. Any other text selects
             // the Err image.
             if (labelErr.Text == "0")
-                pictureBox2.Image = pictureBox1.InitialImage = UpgradeWizard.Properties.Resources.valid;
+                pictureBox2.Image = pictureBox1.InitialImage = global::UpgradeWizard.Properties.Resources.valid;
             else
-                pictureBox2.Image = pictureBox1.InitialImage = UpgradeWizard.Properties.Resources.Err;
+                pictureBox2.Image = pictureBox1.InitialImage = global::UpgradeWizard.Properties.Resources.Err;
                    
         }
 

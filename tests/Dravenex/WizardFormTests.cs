@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using Dravenex.Windows.Forms;
 using Xunit;
 
-namespace Tests.Dravenex
+namespace Tests
 {
 	public class WizardFormTests
 	{

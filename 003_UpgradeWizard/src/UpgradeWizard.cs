@@ -1,0 +1,77 @@
+/*
+ * The wizard window. It makes the one UserConfig and the one treatment that the four pages share,
+ * and asks before it is cancelled or finished. Its title and buttons follow the UI culture that
+ * the language page sets.
+ */
+using System;
+using Dravenex.Windows.Forms;
+
+namespace UpgradeWizard
+{
+    public class UpgradeWizard : WizardForm
+    {
+        private UserConfig userCfg;
+        private treatment treat;
+        private LanguageSelection languageSelection;
+        private FileTypeSelection fileTypeSelection;
+
+        public UpgradeWizard()
+        {
+            userCfg = new UserConfig();
+            treat = new treatment(userCfg);
+            ShowFinishButton = false;
+
+            languageSelection = new LanguageSelection(userCfg, treat, this);
+            fileTypeSelection = new FileTypeSelection(userCfg, this);
+            CrushedProgress crushedProgress = new CrushedProgress(userCfg, treat, this);
+            crushedProgress.AllowFinish = true;
+
+            Pages.Add(languageSelection);
+            Pages.Add(fileTypeSelection);
+            Pages.Add(new CopyReady(userCfg, this));
+            Pages.Add(crushedProgress);
+            refrechCulture();
+        }
+
+        /// <summary>
+        /// Sets the title and the button texts in the current UI culture.
+        /// </summary>
+        public void refrechCulture()
+        {
+            Title = Text = global::UpgradeWizard.Properties.Resources.Wizard_Title;
+            panelTitle.Text = Title;
+            buttonBack.Text = global::UpgradeWizard.Properties.Resources.Back;
+            buttonCancel.Text = global::UpgradeWizard.Properties.Resources.Cancel;
+            if (CurrentPage >= 0 && CurrentPage < Pages.Count && Pages[CurrentPage].AllowFinish)
+                buttonNext.Text = global::UpgradeWizard.Properties.Resources.Finish;
+            else
+                buttonNext.Text = global::UpgradeWizard.Properties.Resources.Next;
+        }
+
+        protected override void OnCurrentPageChanged()
+        {
+            base.OnCurrentPageChanged();
+            refrechCulture();
+        }
+
+        protected override void OnNextPage()
+        {
+            if (Pages[CurrentPage] == fileTypeSelection && !userCfg.oneChoice)
+                languageSelection.WarningFinish();
+            else
+                base.OnNextPage();
+        }
+
+        protected override void OnCancel()
+        {
+            if (languageSelection.questionCancel())
+                base.OnCancel();
+        }
+
+        protected override void OnFinishing()
+        {
+            if (languageSelection.questionFinish())
+                base.OnFinishing();
+        }
+    }
+}
