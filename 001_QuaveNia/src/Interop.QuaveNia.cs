@@ -185,6 +185,16 @@ namespace QuaveNia
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
         [System.Runtime.CompilerServices.MethodImplAttribute((System.Runtime.CompilerServices.MethodImplOptions.InternalCall | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig))]
         public virtual extern string GetLinkedObjectInfo([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)] object item, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] string format);
+        
+        public virtual extern event QuaveNia.IIRfTagEvent_GetDataSourceDescEventHandler GetDataSourceDesc;
+        
+        public virtual extern event QuaveNia.IIRfTagEvent_GetDataSourceValueEventHandler GetDataSourceValue;
+        
+        public virtual extern event QuaveNia.IIRfTagEvent_GetSystemInfoEventHandler GetSystemInfo;
+        
+        public virtual extern event QuaveNia.IIRfTagEvent_SetDataSourceValueEventHandler SetDataSourceValue;
+        
+        public virtual extern event QuaveNia.IIRfTagEvent_SetErrorEventHandler SetError;
     }
     
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
