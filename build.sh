@@ -5,7 +5,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 
-packages="mono-complete xvfb xauth"
+packages="mono-complete xvfb xauth gcc"
 if ! dpkg -s $packages >/dev/null 2>&1; then
 	apt-get update -qq
 	DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $packages >/dev/null
@@ -15,5 +15,5 @@ dotnet build All.sln -nologo -v quiet
 
 if [ "${1:-}" = test ]; then
 	nuget=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')
-	xvfb-run -a mono "$nuget/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/Tests.dll
+	xvfb-run -a mono "$nuget/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/Tests.dll -noshadow
 fi

@@ -272,7 +272,7 @@ namespace Dravenex.Util {
                     return typeof(IntPtr);
                 case 14:
                     return typeof(decimal);
-                case 15:
+                case 17:
                     return typeof(byte);
                 case 16:
                     return typeof(char);

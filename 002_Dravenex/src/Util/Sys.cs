@@ -14,7 +14,7 @@ namespace Dravenex.Util {
             get
             {
                 string name = System.Windows.Forms.Application.ExecutablePath.Substring(0, System.Windows.Forms.Application.ExecutablePath.LastIndexOf("."));                
-                return name.Substring(name.LastIndexOf("\\") + 1);
+                return name.Substring(name.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
             }
         }
         public static bool Same(object un, object deux)
