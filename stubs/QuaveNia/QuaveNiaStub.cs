@@ -141,7 +141,7 @@ namespace QuaveNiaStub
             if (Retrieve != 1)
                 throw new NotSupportedException();
             foreach (TagBlock block in blocks)
-                foreach (IIRfTagEvent sink in new List<IIRfTagEvent>(connectionPoint.Sinks.Values))
+                foreach (IIRfTagEvent sink in connectionPoint.Sinks.Values)
                 {
                     object value = null;
                     if (sink.GetDataSourceValue(block.Name, ref value))
