@@ -1,3 +1,5 @@
+using System;
+using System.Reflection;
 using System.Windows.Forms;
 using Dravenex.Windows.Forms;
 using Xunit;
@@ -13,11 +15,29 @@ namespace Tests
 			public PanelBar Header { get { return panelHeader; } }
 		}
 
+		class CountingPage : WizardPage
+		{
+			public int Finishes,Cancels;
+			public override bool OnFinish() { Finishes++; return true; }
+			public override bool OnCancel() { Cancels++; return true; }
+		}
+
 		static WizardPage Page(string title)
 		{
 			WizardPage page=new WizardPage();
 			page.Title=title;
 			return page;
+		}
+
+		static Wizard ThreePages(out CountingPage[] pages)
+		{
+			Wizard wizard=new Wizard();
+			wizard.ShowFinishButton=false;
+			pages=new CountingPage[] { new CountingPage(),new CountingPage(),new CountingPage() };
+			pages[2].AllowFinish=true;
+			foreach (CountingPage page in pages)
+				wizard.Pages.Add(page);
+			return wizard;
 		}
 
 		[Fact]
@@ -46,6 +66,44 @@ namespace Tests
 			wizard.Cancel.PerformClick();
 			Assert.Equal(DialogResult.Cancel,wizard.DialogResult);
 			Assert.False(wizard.Visible);
+		}
+
+		[Fact]
+		public void TheMouseOnFinishRaisesNothingAndFinishGivesOk()
+		{
+			CountingPage[] pages;
+			Wizard wizard=ThreePages(out pages);
+			wizard.Show();
+			Application.DoEvents();
+			wizard.ButtonNext.PerformClick();
+			wizard.ButtonNext.PerformClick();
+
+			typeof(Control).GetMethod("OnMouseEnter",BindingFlags.Instance|BindingFlags.NonPublic)
+				.Invoke(wizard.ButtonNext,new object[] { EventArgs.Empty });
+			wizard.ButtonNext.PerformClick();
+
+			Assert.Equal(DialogResult.OK,wizard.DialogResult);
+			Assert.All(pages,p => Assert.Equal(0,p.Cancels));
+		}
+
+		[Fact]
+		public void AModalWizardFinishesWithOkAndCancelsOnce()
+		{
+			CountingPage[] pages;
+			Wizard wizard=ThreePages(out pages);
+			wizard.Shown+=(s,e) => wizard.BeginInvoke(new MethodInvoker(() =>
+			{
+				for (int i=0;i<3;i++)
+					wizard.ButtonNext.PerformClick();
+			}));
+			Assert.Equal(DialogResult.OK,wizard.ShowDialog());
+			Assert.All(pages,p => Assert.Equal(1,p.Finishes));
+			Assert.All(pages,p => Assert.Equal(0,p.Cancels));
+
+			wizard=ThreePages(out pages);
+			wizard.Shown+=(s,e) => wizard.BeginInvoke(new MethodInvoker(wizard.Cancel.PerformClick));
+			Assert.Equal(DialogResult.Cancel,wizard.ShowDialog());
+			Assert.All(pages,p => Assert.Equal(1,p.Cancels));
 		}
 	}
 }

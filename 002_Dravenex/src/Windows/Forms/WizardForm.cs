@@ -570,10 +570,10 @@ namespace Dravenex.Windows.Forms
 				p.OnCancel();
 			}
 
+			Canceled=true;
 			this.DialogResult=DialogResult.Cancel;
 			base.Dispose();
 
-			Canceled=true;
 			Close();
 		}
 
@@ -592,10 +592,10 @@ namespace Dravenex.Windows.Forms
 
 		protected virtual void OnFinished()
 		{
+			Finished=true;
 			this.DialogResult=DialogResult.OK;
 			base.Dispose();
 
-			Finished=true;
 			Close();
 		}
 
@@ -697,7 +697,7 @@ namespace Dravenex.Windows.Forms
 
 		private void buttonNext_MouseEnter(object sender,EventArgs e)
 		{
-			if (buttonNext.Enabled)
+			if (buttonNext.Enabled && GetNextPage()<Pages.Count)
 			{
 				string toolTip=Pages[GetNextPage()].Title;
 				toolTipNext.SetToolTip(buttonNext,toolTip);
