@@ -34,7 +34,7 @@ namespace UpgradeWizard
         }
 
         /// <summary>
-        /// Sets the title and the button texts in the current UI culture.
+        /// Sets the title, the header and the button texts in the current UI culture.
         /// </summary>
         public void refrechCulture()
         {
@@ -42,7 +42,10 @@ namespace UpgradeWizard
             panelTitle.Text = Title;
             buttonBack.Text = global::UpgradeWizard.Properties.Resources.Back;
             buttonCancel.Text = global::UpgradeWizard.Properties.Resources.Cancel;
-            if (CurrentPage >= 0 && CurrentPage < Pages.Count && Pages[CurrentPage].AllowFinish)
+            bool onPage = CurrentPage >= 0 && CurrentPage < Pages.Count;
+            if (onPage)
+                panelHeader.Title = Pages[CurrentPage].Title;
+            if (onPage && Pages[CurrentPage].AllowFinish)
                 buttonNext.Text = global::UpgradeWizard.Properties.Resources.Finish;
             else
                 buttonNext.Text = global::UpgradeWizard.Properties.Resources.Next;
@@ -51,6 +54,13 @@ namespace UpgradeWizard
         protected override void OnCurrentPageChanged()
         {
             base.OnCurrentPageChanged();
+            // Mono raises VisibleChanged when a page is taken off the wizard, not when it is put back,
+            // and the pages reload their texts on it: hide and show the page that is shown
+            if (CurrentPage >= 0 && CurrentPage < Pages.Count)
+            {
+                Pages[CurrentPage].Hide();
+                Pages[CurrentPage].Show();
+            }
             refrechCulture();
         }
 

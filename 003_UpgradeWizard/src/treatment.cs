@@ -65,7 +65,7 @@ namespace UpgradeWizard
                 labelFile.Text = file;
                 try
                 {
-                    string target = targetPath + file.Substring(sourcePath.Length);
+                    string target = Path.Combine(targetPath, file.Substring(sourcePath.Length).TrimStart(Path.DirectorySeparatorChar));
                     Directory.CreateDirectory(Path.GetDirectoryName(target));
                     using (FileStream source = File.OpenRead(file))
                     using (FileStream copy = File.Create(target))

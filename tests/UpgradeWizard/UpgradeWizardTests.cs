@@ -69,6 +69,7 @@ namespace Tests
             Find<ComboBox>("cb_select_lang").SelectedIndex = 1;
 
             Assert.Equal("Assistant de mise à niveau", wizard.Text);
+            Assert.Equal("Langue", HeaderTitle);
             Assert.Equal("Langue de l'assistant :", Find<Label>("label3").Text);
             Assert.Equal("< Précédent", Find<Button>("buttonBack").Text);
             Assert.Equal("Annuler", Find<Button>("buttonCancel").Text);
@@ -77,6 +78,23 @@ namespace Tests
             Assert.Equal("Types de fichiers", HeaderTitle);
             Assert.Equal("Suivant >", wizard.ButtonNext.Text);
             Assert.Equal("Données", Find<CheckedListBox>("CLB_FileType").Items[0]);
+        }
+
+        [Fact]
+        public void TheFileTypesPageFollowsALanguageChangedAfterItWasShown()
+        {
+            ComboBox language = Find<ComboBox>("cb_select_lang");
+            language.SelectedIndex = 1;
+            wizard.ButtonNext.PerformClick();
+            Find<Button>("buttonBack").PerformClick();
+            language.SelectedIndex = 0;
+            Assert.Equal("Language", HeaderTitle);
+            wizard.ButtonNext.PerformClick();
+
+            Assert.Equal("Check the types of files to copy:", Find<Label>("label1").Text);
+            Assert.Equal("Data", Find<CheckedListBox>("CLB_FileType").Items[0]);
+            Check(0, 6);
+            Assert.True(Config.data && Config.image);
         }
 
         [Fact]
