@@ -34,6 +34,14 @@ namespace UpgradeWizard
         }
 
         /// <summary>
+        /// The page the wizard shows, or null before it shows one.
+        /// </summary>
+        private WizardPage ShownPage
+        {
+            get { return CurrentPage >= 0 && CurrentPage < Pages.Count ? Pages[CurrentPage] : null; }
+        }
+
+        /// <summary>
         /// Sets the title, the header and the button texts in the current UI culture.
         /// </summary>
         public void refrechCulture()
@@ -42,10 +50,10 @@ namespace UpgradeWizard
             panelTitle.Text = Title;
             buttonBack.Text = global::UpgradeWizard.Properties.Resources.Back;
             buttonCancel.Text = global::UpgradeWizard.Properties.Resources.Cancel;
-            bool onPage = CurrentPage >= 0 && CurrentPage < Pages.Count;
-            if (onPage)
-                panelHeader.Title = Pages[CurrentPage].Title;
-            if (onPage && Pages[CurrentPage].AllowFinish)
+            WizardPage page = ShownPage;
+            if (page != null)
+                panelHeader.Title = page.Title;
+            if (page != null && page.AllowFinish)
                 buttonNext.Text = global::UpgradeWizard.Properties.Resources.Finish;
             else
                 buttonNext.Text = global::UpgradeWizard.Properties.Resources.Next;
@@ -56,10 +64,11 @@ namespace UpgradeWizard
             base.OnCurrentPageChanged();
             // Mono raises VisibleChanged when a page is taken off the wizard, not when it is put back,
             // and the pages reload their texts on it: hide and show the page that is shown
-            if (CurrentPage >= 0 && CurrentPage < Pages.Count)
+            WizardPage page = ShownPage;
+            if (page != null)
             {
-                Pages[CurrentPage].Hide();
-                Pages[CurrentPage].Show();
+                page.Hide();
+                page.Show();
             }
             refrechCulture();
         }
