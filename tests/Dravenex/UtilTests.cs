@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using Dravenex.Util;
@@ -44,6 +46,20 @@ namespace Tests
 		}
 
 		[Fact]
+		public void XmlDesignerKeepsOneDeclarationAndWritesTextOverCdata()
+		{
+			XmlDesigner xml=new XmlDesigner(Encoding.ASCII);
+			xml.Encoding=Encoding.UTF8;
+			xml.AppendChild(xml,"DOC");
+			Assert.Equal("<?xml version=\"1.0\" encoding=\"utf-8\"?><DOC />",xml.OuterXml);
+
+			xml.Load("<DOC><NOTE><![CDATA[a]]></NOTE></DOC>");
+			xml.Encoding=Encoding.ASCII;
+			xml.SetValue(xml.Query("//NOTE"),(object)"b",false);
+			Assert.Equal("<?xml version=\"1.0\" encoding=\"us-ascii\"?><DOC><NOTE>b</NOTE></DOC>",xml.OuterXml);
+		}
+
+		[Fact]
 		public void XmlDesignerFallsBackToDefaultsAndReportsErrors()
 		{
 			XmlDesigner xml=new XmlDesigner();
@@ -75,6 +91,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void GraphicChangesOneColourOfABitmap()
+		{
+			using (Bitmap bitmap=new Bitmap(2,1))
+			{
+				bitmap.SetPixel(0,0,Color.Red);
+				bitmap.SetPixel(1,0,Color.Green);
+				using (Bitmap changed=Graphic.ChangeColor(bitmap,Color.Red,Color.Blue))
+				{
+					Assert.Equal(Color.Blue.ToArgb(),changed.GetPixel(0,0).ToArgb());
+					Assert.Equal(Color.Green.ToArgb(),changed.GetPixel(1,0).ToArgb());
+				}
+			}
+		}
+
+		[Fact]
 		public void HashTableKeepsValuesByKeyAndByPositionAndTellsEachChange()
 		{
 			HashTable table=new HashTable();
@@ -103,6 +134,7 @@ namespace Tests
 		{
 			Assert.Equal(typeof(byte),DbTypeEnum.GetType(DbTypeEnum.UnsignedByte));
 			Assert.Equal(typeof(string),DbTypeEnum.GetType(DbTypeEnum.Bstr));
+			Assert.Equal(typeof(long),DbTypeEnum.GetType(DbTypeEnum.Int64));
 			Assert.Equal(typeof(DBNull),DbTypeEnum.GetType(DbTypeEnum.Empty));
 		}
 
@@ -114,6 +146,24 @@ namespace Tests
 
 			Assert.NotEqual("Bonjour à tous",secret);
 			Assert.Equal("Bonjour à tous",Crypt.DecryptUsingDES(key,vector,secret));
+		}
+
+		[Fact]
+		public void TheWaitBarMovesOnTheThreadOfItsWindow()
+		{
+			using (WaitBar wait=new WaitBar())
+			{
+				System.Timers.Timer timer=(System.Timers.Timer)typeof(WaitBar).GetField("timer",BindingFlags.Instance|BindingFlags.NonPublic).GetValue(wait);
+				int thread=0;
+				timer.Elapsed+=(sender,e) => thread=Thread.CurrentThread.ManagedThreadId;
+				wait.Show();
+				for (int i=0;i<50 && thread==0;i++)
+				{
+					Thread.Sleep(10);
+					Application.DoEvents();
+				}
+				Assert.Equal(Thread.CurrentThread.ManagedThreadId,thread);
+			}
 		}
 
 		[Fact]

@@ -45,19 +45,25 @@ namespace Tests
 		{
 			Wizard wizard=new Wizard();
 			WizardPage first=Page("First"),second=Page("Second");
+			first.AllowFinish=true;
 			wizard.Pages.Add(first);
 			wizard.Pages.Add(second);
+			int closed=0;
+			wizard.FormClosed+=(s,e) => closed++;
 			wizard.Show();
 			Application.DoEvents();
+			Control finish=wizard.Controls.Find("buttonFinish",true)[0];
 
 			Assert.Equal("First",wizard.Header.Title);
 			Assert.False(wizard.Back.Enabled);
+			Assert.True(finish.Enabled);
 
 			wizard.ButtonNext.PerformClick();
 			Assert.Equal(1,wizard.CurrentPage);
 			Assert.Same(second,wizard.Controls.Find("panelPage",true)[0].Controls[0]);
 			Assert.True(wizard.Back.Enabled);
 			Assert.False(wizard.ButtonNext.Enabled);
+			Assert.False(finish.Enabled);
 
 			wizard.Back.PerformClick();
 			Assert.Equal(0,wizard.CurrentPage);
@@ -66,6 +72,7 @@ namespace Tests
 			wizard.Cancel.PerformClick();
 			Assert.Equal(DialogResult.Cancel,wizard.DialogResult);
 			Assert.False(wizard.Visible);
+			Assert.Equal(1,closed);
 		}
 
 		[Fact]
@@ -97,8 +104,10 @@ namespace Tests
 					wizard.ButtonNext.PerformClick();
 			}));
 			Assert.Equal(DialogResult.OK,wizard.ShowDialog());
+			Assert.False(wizard.IsDisposed);
 			Assert.All(pages,p => Assert.Equal(1,p.Finishes));
 			Assert.All(pages,p => Assert.Equal(0,p.Cancels));
+			wizard.Dispose();
 
 			wizard=ThreePages(out pages);
 			wizard.Shown+=(s,e) => wizard.BeginInvoke(new MethodInvoker(wizard.Cancel.PerformClick));

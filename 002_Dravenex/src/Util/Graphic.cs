@@ -135,7 +135,7 @@ namespace Dravenex.Util
                 for (int w = 0; w < disabled.Width; w++)
                 {
                     {
-                        if (disabled.GetPixel(w, h) == source)
+                        if (disabled.GetPixel(w, h).ToArgb() == source.ToArgb())
                             disabled.SetPixel(w, h, destination);
                     }
                 }

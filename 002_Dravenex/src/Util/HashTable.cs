@@ -281,7 +281,7 @@ namespace Dravenex.Util {
                 case 19:
                     return typeof(uint);
                 case 20:
-                    return typeof(ulong);
+                    return typeof(long);
                 case 64:
                     return typeof(DateTime);
                 case 128:

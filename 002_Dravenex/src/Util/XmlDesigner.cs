@@ -150,16 +150,15 @@ namespace Dravenex.Util
 			/// </summary>
 			 private void setEncoding()
 			{
-				XmlNode node = GetChild(this, XmlNodeType.ProcessingInstruction);
+				XmlNode node = GetChild(this, XmlNodeType.XmlDeclaration);
 				if (node==null)
 				{
 					node = CreateXmlDeclaration("1.0", encoding.WebName, null);
-					AppendChild(node);
+					InsertBefore(node, FirstChild);
 				}
 				else 
 				{ 
-					SetAttribute(node, "version", version);
-					SetAttribute(node, "encoding", encoding.WebName);
+					node.Value = "version=\"" + version + "\" encoding=\"" + encoding.WebName + "\"";
 				}
 			}
 
@@ -489,7 +488,8 @@ namespace Dravenex.Util
 			///	With cdata set to true, the value is written in a CDATA section, which is useful when the value
 			/// contains special markup characters ('&amp;', '&lt;'...).
 			/// SetValue on an element node with a previously set CDATA section and cdata set to true updates that
-			/// section and removes the text node; with cdata set to false, the CDATA section is removed.
+			/// section and removes the text node; with cdata set to false, the CDATA section is removed and the value
+			/// is written in a text node.
 			/// SetValue on a node that is not an element returns null.
 			///
 			/// <p class="Definition">Example:</p>
@@ -541,6 +541,7 @@ namespace Dravenex.Util
 							else
 							{
 								source.RemoveChild(node);
+								break;
 							}
 
 							return node;

@@ -32,7 +32,7 @@ namespace Dravenex.Windows.Forms
 		/// <param name="cap">Caption of the column</param>
 		/// <param name="cal">Alignment of the caption</param>
 		/// <param name="off">offset of the content of the cell</param>
-		public ColorGridElement(Grid Parent, string nam, string cap, System.Drawing.ContentAlignment cal, System.Drawing.Size off) : base(Parent, nam, cap, ContentAlignment.MiddleLeft, new Size(1,0))
+		public ColorGridElement(Grid Parent, string nam, string cap, System.Drawing.ContentAlignment cal, System.Drawing.Size off) : base(Parent, nam, cap, cal, off)
 		{
 			this.Resizable = false;
 			this.combo = new ColorCombo();

@@ -64,6 +64,7 @@ namespace Dravenex.Windows.Forms
 			Win32.SHFILEINFO shfi = new Win32.SHFILEINFO();
 			Win32.ShellFileInfoFlags dwInfoFlag = Win32.ShellFileInfoFlags.ICON | Win32.ShellFileInfoFlags.SMALLICON | Win32.ShellFileInfoFlags.PIDL | Win32.ShellFileInfoFlags.USEFILEATTRIBUTES;
 			Win32.SHGetFileInfo(ptr, 16, ref shfi, (uint)Marshal.SizeOf(shfi), (uint)dwInfoFlag);
+			Marshal.FreeCoTaskMem(ptr);
 			Icon icon = (Icon)Icon.FromHandle(shfi.hIcon).Clone();
 			Win32.DestroyIcon(shfi.hIcon);
 

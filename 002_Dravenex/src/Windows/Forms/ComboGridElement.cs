@@ -44,7 +44,8 @@ namespace Dravenex.Windows.Forms
 					else
 						this.combo.Items.Add(ht.GetKey(i));
 				this.combo.SelectionStart = 0;
-				this.combo.SelectionLength = this.combo.Value.ToString().Length;
+				if(this.combo.Value != null)
+					this.combo.SelectionLength = this.combo.Value.ToString().Length;
 				this.combo.Show();
 				this.combo.Focus();
 				this.Editor = this.combo;
@@ -60,7 +61,8 @@ namespace Dravenex.Windows.Forms
 				e.Handled = true;
 				this.CloseEditor();
 			}
-			base.OnKeyUp(e);			
+			else
+				base.OnKeyDown(e);			
 		}
 		private void combo_SelectedValueChanged(object sender, EventArgs e)
 		{

@@ -60,6 +60,7 @@ namespace Dravenex.Windows.Forms
 					this.date.SelectionLength = this.date.Date.ToString(this.Mask).Length;
 				else
 					this.date.SelectionLength = this.date.Date.ToShortDateString().Length;
+				this.date.KeyDown -= new KeyEventHandler(this.date_KeyDown);
 				this.date.KeyDown += new KeyEventHandler(this.date_KeyDown);
 				this.date.Show();
 				this.date.Focus();

@@ -158,7 +158,7 @@ namespace Dravenex.Windows.Forms
 										this.Icons[ext] = imagesCollection.Count - 1;
 									}
 								}
-								iconIndex = (int)this.Icons[ext];
+								iconIndex = this.Icons[ext] != null ? (int)this.Icons[ext] : imagesCollection.Count - 1;
 							}
 							else
 							{

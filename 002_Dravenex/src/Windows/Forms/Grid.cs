@@ -614,7 +614,8 @@ namespace Dravenex.Windows.Forms
 		public virtual void InvalidateCell(int col, int row)
 		{
 			if (col < headers.Count && row < rowCount)
-				DrawCell(this.CreateGraphics(), CellRect(col, row), col, row);
+				using (Graphics gc = this.CreateGraphics())
+					DrawCell(gc, CellRect(col, row), col, row);
 		}
 		#endregion
 
@@ -1029,7 +1030,7 @@ namespace Dravenex.Windows.Forms
 		public virtual void SelectAllRows()
 		{
 			unselectedRows.Clear();
-			for(int i = (useCaption == true ? 1 : 0) ; i < rowCount ; i++) selectedRows.Add(i);
+			for(int i = (useCaption == true ? 1 : 0) ; i < rowCount ; i++) if(!selectedRows.Contains(i)) selectedRows.Add(i);
 		}
 		#endregion
 

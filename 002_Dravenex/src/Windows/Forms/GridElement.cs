@@ -172,7 +172,8 @@ namespace Dravenex.Windows.Forms
 			{
 				this.font = value; 
 				if(this.font != null && this.grid != null)
-					this.fontHeight = Graphic.GetFontHeight(this.grid.CreateGraphics(), this.font);
+					using(Graphics gc = this.grid.CreateGraphics())
+						this.fontHeight = Graphic.GetFontHeight(gc, this.font);
 			}			
 		}
 

@@ -49,7 +49,8 @@ namespace Dravenex.Windows.Forms
 					else
 						this.combo.Items.Add(ht.GetKey(i));
 				this.combo.SelectionStart = 0;
-				this.combo.SelectionLength = this.combo.Value.ToString().Length;
+				if(this.combo.Value != null)
+					this.combo.SelectionLength = this.combo.Value.ToString().Length;
 				this.combo.Show();
 				this.combo.Focus();
 				this.Editor = this.combo;

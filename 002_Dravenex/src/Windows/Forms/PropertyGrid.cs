@@ -358,6 +358,7 @@ namespace Dravenex.Windows.Forms
 					float maxWidth = 0f;
 					foreach(GridElement header in headers)
 						maxWidth = Math.Max(maxWidth, Graphic.GetTextWidth(gc, header.Font, header.Caption));
+					gc.Dispose();
 					// Width is the widest measured text plus 4, plus the first element's Offset
 					// width and ClientRectangle.Left; e.g. widest 73.6 with offset 3 and Left 0
 					// gives 80, and with no elements only 4 plus Left remains.
@@ -375,6 +376,7 @@ namespace Dravenex.Windows.Forms
 						foreach(GridElement header in headers)
 							if(header.Value != null)
 								maxWidth = Math.Max(maxWidth, Graphic.GetTextWidth(gc, header.Font, header.Value.ToString()));
+						gc.Dispose();
 						EditorWidth = (int)maxWidth + 4 + (headers.Count > 0 ? (int)((GridElement)headers[0]).Offset.Width : 0)
 							+  ClientRectangle.Left;
 						this.Invalidate();
@@ -426,9 +428,9 @@ namespace Dravenex.Windows.Forms
 		{
 			base.OnKeyDown(e);
 			// Return reopens the editor on the current cell and consumes the key.
-			if(e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+			if((e.KeyCode == Keys.Return || e.KeyCode == Keys.Return) && currentRow > -1 && currentRow < headers.Count)
 			{
-				OpenEditor(((GridElement)headers[currentRow]).Value, CellRect(currentCol, currentRow), currentCol, currentRow);
+				OpenEditor(((GridElement)headers[currentRow]).Value, CellRect(currentCol, currentRow), currentRow, currentRow);
 				InvalidateCell(currentCol, currentRow);
 				e.Handled = true;
 			}
@@ -465,7 +467,7 @@ namespace Dravenex.Windows.Forms
                     // An editor opens only when the row really changed, and never on a
                     // BoolGridElement during keyboard navigation.
                     if (currentRow > -1 && currentRow < headers.Count && oldSelectedRow != currentRow && ((GridElement)headers[currentRow]).GetType() != typeof(BoolGridElement))
-						OpenEditor(((GridElement)headers[currentRow]).Value, CellRect(currentCol, currentRow), currentCol, currentRow);
+						OpenEditor(((GridElement)headers[currentRow]).Value, CellRect(currentCol, currentRow), currentRow, currentRow);
 
 					// The row being left is recorded once in unselectedRows so updateFocus
 					// repaints it without its highlight.

@@ -562,9 +562,10 @@ public class TableGrid : Grid
 
 	public void DeleteRow(int row)
 	{
-		// Each later row moves up one: deleting row 1 of 4 copies row 2 into 1 and row 3 into 2. A
-		// null below removes the key above instead of storing null.
-		for (int r = row; r < rowCount - 1; r++)
+		// Each later row moves up one: deleting row 1 of 4 copies row 2 into 1 and row 3 into 2, and
+		// the last row, with nothing below, is emptied. A null below removes the key above instead
+		// of storing null.
+		for (int r = row; r < rowCount; r++)
 		{
 			for (int c = 0; c < headers.Count; c++)
 			{

@@ -210,6 +210,7 @@ namespace Dravenex.Windows.Forms
                 if (e.Button == MouseButtons.Left)
                 {
                     Point position = new Point(e.X, e.Y);
+                    position.X -= XOffset;
                     int pos = this.GetCharFromPoint(position);
                     this.SelectionStart = Math.Max(0, Math.Min(pos, this.CharMouseDown));
                     this.SelectionLength = Math.Abs(pos - this.CharMouseDown);

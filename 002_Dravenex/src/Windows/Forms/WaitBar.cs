@@ -29,6 +29,7 @@ namespace Dravenex.Windows.Forms
 			InitializeComponent();
 			timer = new System.Timers.Timer(8);
 			timer.Elapsed += new ElapsedEventHandler(timer_Elapsed);
+			timer.SynchronizingObject = this;
 			gc = CreateGraphics();
 			gc.CompositingMode = CompositingMode.SourceOver;
 		}
@@ -41,6 +42,11 @@ namespace Dravenex.Windows.Forms
 			timer.Stop ();
 			if( disposing && components != null )
 				components.Dispose();
+			if( disposing )
+			{
+				timer.Dispose ();
+				gc.Dispose ();
+			}
 			
 			base.Dispose( disposing );
 		}
@@ -120,6 +126,8 @@ namespace Dravenex.Windows.Forms
 			gc.SetClip (new Rectangle (Math.Max (5, r1.Left), r1.Top, Math.Min (r1.Width + r2.Width, Width - 5 - r1.Left), r1.Height));
 			gc.FillRectangle (brsh1, r1);
 			gc.FillRectangle (brsh2, r2);
+			brsh1.Dispose ();
+			brsh2.Dispose ();
 			if (forward)
 				n += 2;
 			else

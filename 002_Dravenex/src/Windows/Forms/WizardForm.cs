@@ -298,6 +298,8 @@ namespace Dravenex.Windows.Forms
 							buttonNext.Text=Resource.Wizard_Finish;
 						}
 					}
+					else
+						buttonFinish.Enabled=false;
 
 					Page.OnActivate();
 				}
@@ -572,9 +574,10 @@ namespace Dravenex.Windows.Forms
 
 			Canceled=true;
 			this.DialogResult=DialogResult.Cancel;
-			base.Dispose();
 
 			Close();
+			if (!Modal)
+				base.Dispose();
 		}
 
 		protected virtual void OnFinishing()
@@ -594,9 +597,10 @@ namespace Dravenex.Windows.Forms
 		{
 			Finished=true;
 			this.DialogResult=DialogResult.OK;
-			base.Dispose();
 
 			Close();
+			if (!Modal)
+				base.Dispose();
 		}
 
 
