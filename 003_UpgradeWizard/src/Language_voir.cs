@@ -36,7 +36,7 @@ namespace UpgradeWizard
         private bool _data = true;
         /// <summary>
         /// Every file type flag starts true, but the FileTypeSelection constructor sets data
-        /// through formulas to false, so after that page is built they read true only when the
+        /// through query to false, so after that page is built they read true only when the
         /// matching entry gets checked.
         /// </summary>
         private bool _describer = true;
@@ -420,6 +420,7 @@ namespace UpgradeWizard
             UserCfg.global = false;
             UserCfg.image = false;
             UserCfg.formulas = false;
+            UserCfg.query = false;
 
             title = resources.GetString("PageTitle");
         }
@@ -446,16 +447,17 @@ namespace UpgradeWizard
         }
 
         /// <summary>
-        /// Rebuilds the list from scratch with eight entries in the current language; Clear also
-        /// removes any check marks the old entries had.
+        /// Rebuilds the list from scratch with eight entries in the current language, then checks
+        /// again the entries whose flags are set, so the choices outlast a language change or a
+        /// visit to another page.
         /// </summary>
         private void displayText()
         {
             title = resources.GetString("PageTitle");
             label1.Text = resources.GetString("label1.Text");
 
-            // Entries are matched back to flags by text, not by position, so this order only
-            // affects display.
+            // Entries are matched back to flags by text; the flags below, which check them again,
+            // follow this order.
             string[] EntryName = new string[]
             {
                 resources.GetString("CB_Data"),
@@ -470,6 +472,16 @@ namespace UpgradeWizard
 
             CLB_FileType.Items.Clear();
             CLB_FileType.Items.AddRange(EntryName);
+
+            bool[] EntryChecked = new bool[]
+            {
+                UserCfg.data, UserCfg.describer, UserCfg.document, UserCfg.formulas,
+                UserCfg.filePrint, UserCfg.global, UserCfg.image, UserCfg.query
+            };
+            for (int i = 0; i < EntryChecked.Length; i++)
+            {
+                CLB_FileType.SetItemChecked(i, EntryChecked[i]);
+            }
         }
 
         /// <summary>

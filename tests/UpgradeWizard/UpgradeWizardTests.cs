@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -109,6 +110,11 @@ namespace Tests
             Assert.True(Config.data);
             Assert.True(Config.image);
             Assert.False(Config.describer || Config.document || Config.filePrint || Config.formulas || Config.global || Config.query);
+
+            wizard.ButtonNext.PerformClick();
+            Find<Button>("buttonBack").PerformClick();
+            Assert.Equal(new[] { 0, 6 }, Find<CheckedListBox>("CLB_FileType").CheckedIndices.Cast<int>());
+            Assert.True(Config.data && Config.image);
         }
 
         [Fact]
