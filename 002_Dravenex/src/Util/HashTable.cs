@@ -82,7 +82,8 @@ namespace Dravenex.Util {
                 catch (Exception e)
                 {
                     string code = e.Message;
-                    this.Add(key, value);
+                    if (index == -1)
+                        this.Add(key, value);
                 }
             }
         }
@@ -275,13 +276,17 @@ namespace Dravenex.Util {
                 case 17:
                     return typeof(byte);
                 case 16:
-                    return typeof(char);
+                    return typeof(sbyte);
                 case 18:
                     return typeof(ushort);
                 case 19:
                     return typeof(uint);
                 case 20:
                     return typeof(long);
+                case 21:
+                    return typeof(ulong);
+                case 72:
+                    return typeof(Guid);
                 case 64:
                     return typeof(DateTime);
                 case 128:

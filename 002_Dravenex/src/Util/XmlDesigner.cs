@@ -530,8 +530,9 @@ namespace Dravenex.Util
 							if (cdata)
 							{
 								node.Value = value.ToString();
-								foreach (XmlNode nodeText in source.ChildNodes)
+								for (int i = source.ChildNodes.Count - 1; i >= 0; i--)
 								{
+									XmlNode nodeText = source.ChildNodes[i];
 									if (nodeText.NodeType == XmlNodeType.Text)
 									{
 										source.RemoveChild(nodeText);

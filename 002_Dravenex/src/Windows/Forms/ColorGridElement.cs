@@ -55,8 +55,9 @@ namespace Dravenex.Windows.Forms
 					c = Color.FromName((string)content);
 				if(c == Color.Empty) return;
 				Rectangle aRect = new Rectangle(rect.Left + 1 + Offset.Width, rect.Top + 1 + Offset.Height, rect.Height - 3, rect.Height - 3);
-				gc.FillRectangle(new SolidBrush(c),aRect);
-				gc.DrawRectangle(new Pen(Color.Black),aRect);
+				using(SolidBrush brush = new SolidBrush(c))
+					gc.FillRectangle(brush,aRect);
+				gc.DrawRectangle(Pens.Black,aRect);
 				rect.X = rect.X + (rect.Height + Offset.Width);
 				rect.Width = rect.Width - (rect.Height + Offset.Width);
 				if(c.IsKnownColor)

@@ -29,6 +29,7 @@ namespace Dravenex.Windows.Forms
 			Win32.DestroyIcon(shfi.hIcon);
 			dwInfoFlag = Win32.ShellFileInfoFlags.ICON | Win32.ShellFileInfoFlags.SMALLICON | Win32.ShellFileInfoFlags.OPENICON | Win32.ShellFileInfoFlags.PIDL | Win32.ShellFileInfoFlags.USEFILEATTRIBUTES;
 			Win32.SHGetFileInfo(pidl, 16, ref shfi, (uint)Marshal.SizeOf(shfi), (uint)dwInfoFlag);
+			Marshal.FreeCoTaskMem(pidl);
 			Icon systemClosedIcon = (Icon)Icon.FromHandle(shfi.hIcon).Clone();
 			Win32.DestroyIcon(shfi.hIcon);
 
@@ -40,6 +41,7 @@ namespace Dravenex.Windows.Forms
 			
 			dwInfoFlag = Win32.ShellFileInfoFlags.ICON | Win32.ShellFileInfoFlags.SMALLICON | Win32.ShellFileInfoFlags.PIDL | Win32.ShellFileInfoFlags.USEFILEATTRIBUTES;
 			Win32.SHGetFileInfo(ptr, 16, ref shfi, (uint)Marshal.SizeOf(shfi), (uint)dwInfoFlag);
+			Marshal.FreeCoTaskMem(ptr);
 			Icon icon = (Icon)Icon.FromHandle(shfi.hIcon).Clone();
 			Win32.DestroyIcon(shfi.hIcon);
 
@@ -61,6 +63,7 @@ namespace Dravenex.Windows.Forms
 			desktop = Shell.NameSpace(Win32.ShellFolder.MyComputer);
 			Win32.SHGetSpecialFolderLocation(0, Win32.CSIDL_DRIVES, ref ptr);
 			Win32.SHGetFileInfo(ptr, 16, ref shfi, (uint)Marshal.SizeOf(shfi), (uint)dwInfoFlag);
+			Marshal.FreeCoTaskMem(ptr);
 			icon = (Icon)Icon.FromHandle(shfi.hIcon).Clone();
 			Win32.DestroyIcon(shfi.hIcon);
 			Item = new ComboBoxItem();
@@ -128,6 +131,7 @@ namespace Dravenex.Windows.Forms
 			String networkNodePath = ShellFolderClass.GetPath(desktop);
 			Win32.SHGetSpecialFolderLocation(0, Win32.CSIDL_NETWORK, ref ptr);
 			Win32.SHGetFileInfo(ptr, 16, ref shfi, (uint)Marshal.SizeOf(shfi), (uint)dwInfoFlag);
+			Marshal.FreeCoTaskMem(ptr);
 			icon = (Icon)Icon.FromHandle(shfi.hIcon).Clone();
 			Win32.DestroyIcon(shfi.hIcon);
 			Item = new ComboBoxItem();

@@ -627,7 +627,8 @@ namespace Dravenex.Windows.Forms
 			base.OnPaint (e);
 			RectangleF clip = e.Graphics.ClipBounds;
 			e.Graphics.SetClip(e.ClipRectangle);
-			e.Graphics.FillRectangle(Enabled ? new SolidBrush(backgroundColor) : SystemBrushes.Control, e.ClipRectangle);
+			using (SolidBrush brush = new SolidBrush(Enabled ? backgroundColor : SystemColors.Control))
+				e.Graphics.FillRectangle(brush, e.ClipRectangle);
 			DrawBorders(e.Graphics, e.ClipRectangle);
 			e.Graphics.SetClip(clip);
 		}
@@ -684,6 +685,7 @@ namespace Dravenex.Windows.Forms
 				gc.DrawLine(p, rect.Right, rect.Top, rect.Right, rect.Bottom);
 			if(horizontalGrid)
 				gc.DrawLine(p, rect.Right, rect.Bottom, rect.Left, rect.Bottom);
+			p.Dispose();
 			//</Draw grid color lines>
 		}
 		

@@ -511,7 +511,8 @@ namespace Dravenex.Windows.Forms
 				Point p = Graphic.GetAlignPos(gc, rect, this.captionAlign, offset, Graphic.GetTextSize(gc, this.font,this.caption));
 				if(p.X < (rect.Left + 2))
 					p.X = rect.X + 2;
-				gc.DrawString(this.caption,this.font, new SolidBrush(this.foreColor), p.X, p.Y);
+				using(SolidBrush brush = new SolidBrush(this.foreColor))
+					gc.DrawString(this.caption,this.font, brush, p.X, p.Y);
 				gc.SetClip(lastClip);
 			}
 		}
@@ -524,9 +525,11 @@ namespace Dravenex.Windows.Forms
 			if(this.grid.Flat)
 			{
 				Pen p = new Pen(this.grid.GridColor);
-				gc.FillRectangle(new SolidBrush(this.captionColor), rect);
+				using(SolidBrush brush = new SolidBrush(this.captionColor))
+					gc.FillRectangle(brush, rect);
 				gc.DrawLine(p, rect.Right, rect.Top, rect.Right, rect.Bottom);
 				gc.DrawLine(p, rect.Right, rect.Bottom, rect.Left, rect.Bottom);
+				p.Dispose();
 			}
 			else
 				Dravenex.Util.Graphic.Draw3D(gc, rect, this.captionColor);
@@ -550,13 +553,15 @@ namespace Dravenex.Windows.Forms
 			Color c = (focus && this.showFocused) ? this.highLightColor : ((row%2 == 0) ? this.backColor : this.alternateColor);
 			if(c == Color.Empty) c = this.backColor;
 			if(focus)
-				gc.FillRectangle(new SolidBrush(SystemColors.Window), rect);
-			gc.FillRectangle(new SolidBrush(c), rect);
+				gc.FillRectangle(SystemBrushes.Window, rect);
+			using(SolidBrush brush = new SolidBrush(c))
+				gc.FillRectangle(brush, rect);
 			Pen p = new Pen(this.grid.GridColor);
 			if(this.grid.VerticalGrid)
 				gc.DrawLine(p, rect.Right, rect.Top, rect.Right, rect.Bottom);
 			if(this.grid.HorizontalGrid)
 				gc.DrawLine(p, rect.Right, rect.Bottom, rect.Left, rect.Bottom);
+			p.Dispose();
 		}
 		/// <summary>
 		/// Draw the content of the cell

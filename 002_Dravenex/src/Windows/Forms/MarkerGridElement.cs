@@ -32,12 +32,14 @@ namespace Dravenex.Windows.Forms
 		public override void Paint(System.Drawing.Graphics gc, bool focus, System.Drawing.Rectangle rect, object content, int col, int row)
 		{
 			ResourceManager res = new ResourceManager(typeof(Grid));
-			gc.FillRectangle(new SolidBrush(BackColor), rect);
+			using(SolidBrush brush = new SolidBrush(BackColor))
+				gc.FillRectangle(brush, rect);
 			if(Parent.Flat)
 			{
 				Pen p = new Pen(this.Parent.GridColor);
 				gc.DrawLine(p, rect.Right, rect.Top, rect.Right, rect.Bottom);
 				gc.DrawLine(p, rect.Right, rect.Bottom, rect.Left, rect.Bottom);
+				p.Dispose();
 			}
 			else
 			{
@@ -53,13 +55,16 @@ namespace Dravenex.Windows.Forms
 				
 				try
 				{
-					Bitmap bm = new Bitmap((Image)res.GetObject("RightArrow.Image"), 6, 10);
+					Image arrow = (Image)res.GetObject("RightArrow.Image");
+					Bitmap bm = new Bitmap(arrow, 6, 10);
+					arrow.Dispose();
 					bm.MakeTransparent(Color.Fuchsia);
 					rect.Y++;
 					if(this.displayRowNumber || content != null)
 						this.DrawImage(gc, rect, bm, ContentAlignment.MiddleRight);
 					else
 						this.DrawImage(gc, rect, bm, ContentAlignment.MiddleCenter);
+					bm.Dispose();
 				}
 				catch(Exception e) {string s = e.Message;}
 			}

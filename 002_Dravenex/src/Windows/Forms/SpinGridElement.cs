@@ -38,7 +38,8 @@ namespace Dravenex.Windows.Forms
 				else
 					s = content.ToString();			
 			}
-			gc.DrawString(s, this.Font, new SolidBrush(color), this.GetAlignPos(gc, rect, this.TextAlign, s));
+			using(SolidBrush brush = new SolidBrush(color))
+				gc.DrawString(s, this.Font, brush, this.GetAlignPos(gc, rect, this.TextAlign, s));
 		}
 		/// <summary>
 		/// OpenEditor the editor

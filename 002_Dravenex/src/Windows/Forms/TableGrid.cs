@@ -435,6 +435,7 @@ public class TableGrid : Grid
 			// The width fits the caption and the widest value: for a caption of 40, a widest value
 			// of 55.5, an offset of 3 and a left edge of 0, the width is (int)58.5 + 4 = 62.
 			columnWidths[columnResizing] = (int)(wh + el.Offset.Width) + 4 + ClientRectangle.Left;
+			g.Dispose();
 			this.Invalidate();
 		}
 	}
@@ -579,7 +580,7 @@ public class TableGrid : Grid
 		}
 		selectedRows.Remove(row);
 		unselectedRows.Remove(row);
-		col = row = -1;
+		col = this.row = -1;
 		rowCount--;
 	}
 

@@ -73,6 +73,10 @@ namespace Dravenex.Windows.Forms
                 {
                     if (Width > 0 && Height > 0)
                     {
+                        if (graphics != null)
+                            graphics.Dispose();
+                        if (GraphicsImage != null)
+                            GraphicsImage.Dispose();
                         GraphicsImage = new Bitmap(Width, Height);
                         graphics = Graphics.FromImage(GraphicsImage);
                     }
@@ -852,20 +856,26 @@ namespace Dravenex.Windows.Forms
                             int XPosLinesRight = XOffset + (int)CurRegion.GetBounds(Graphics).Right + CurSubString.Location.X;
 
                             //Painting border of the rectangle
-                            this.Graphics.DrawLine(new Pen((Color)this.FormatColors[this.InputMask[BeginSubstring].ToString()], 1), new Point(XPosLinesLeft, YPosLines), new Point(XPosLinesRight, YPosLines));
-                            this.Graphics.DrawLine(new Pen((Color)this.FormatColors[this.InputMask[BeginSubstring].ToString()], 1), new Point(XPosLinesLeft, YPosLines), new Point(XPosLinesLeft, YPosLines - 1));
-                            this.Graphics.DrawLine(new Pen((Color)this.FormatColors[this.InputMask[BeginSubstring].ToString()], 1), new Point(XPosLinesRight, YPosLines), new Point(XPosLinesRight, YPosLines - 1));
+                            using (Pen LinePen = new Pen((Color)this.FormatColors[this.InputMask[BeginSubstring].ToString()], 1))
+                            {
+                                this.Graphics.DrawLine(LinePen, new Point(XPosLinesLeft, YPosLines), new Point(XPosLinesRight, YPosLines));
+                                this.Graphics.DrawLine(LinePen, new Point(XPosLinesLeft, YPosLines), new Point(XPosLinesLeft, YPosLines - 1));
+                                this.Graphics.DrawLine(LinePen, new Point(XPosLinesRight, YPosLines), new Point(XPosLinesRight, YPosLines - 1));
+                            }
                             BeginSubstring++;
                         }
                     }
 
-                    this.Graphics.DrawString(CurSubString.Value, Font, new SolidBrush(this.TextColor), (XOffset + CurSubString.Location.X), YPos);
+                    using (SolidBrush TextBrush = new SolidBrush(this.TextColor))
+                        this.Graphics.DrawString(CurSubString.Value, Font, TextBrush, (XOffset + CurSubString.Location.X), YPos);
                 }
                 else
                 {
                     Font MyFont = new Font(Font.FontFamily, Font.Size, FontStyle.Bold);
                     Color MyColor = Color.FromArgb((ForeColor.R + this.BackColor.R) / 2, (ForeColor.G + this.BackColor.G) / 2, (ForeColor.B + this.BackColor.B) / 2);
-                    this.Graphics.DrawString(CurSubString.Value, MyFont, new SolidBrush(MyColor), (XOffset + CurSubString.Location.X), YPos);
+                    using (SolidBrush MyBrush = new SolidBrush(MyColor))
+                        this.Graphics.DrawString(CurSubString.Value, MyFont, MyBrush, (XOffset + CurSubString.Location.X), YPos);
+                    MyFont.Dispose();
                 }
             }
         }

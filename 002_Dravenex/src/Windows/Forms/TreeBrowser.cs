@@ -227,6 +227,7 @@ namespace Dravenex.Windows.Forms
             Win32.SHFILEINFO FI = new Win32.SHFILEINFO();
             uint uFlags = 0x100 | 0x10 | 0x8 | 0x1;
             SHGetFileInfo(pidl, (uint)0x10, ref FI, (uint)System.Runtime.InteropServices.Marshal.SizeOf(FI), uFlags);
+            Marshal.FreeCoTaskMem(pidl);
 				
 			Icon = (Icon)Icon.FromHandle(FI.hIcon).Clone();
 			Win32.DestroyIcon(FI.hIcon);

@@ -136,6 +136,7 @@ namespace Dravenex.Windows.Forms
 			//Open Folder Icon
 			uFlags = 0x100 | 0x10 | 0x8 | 0x2 | 0x1;
 			SHGetFileInfo(pidl, (uint)0x10, ref Info, (uint)Marshal.SizeOf(Info), uFlags);
+			Marshal.FreeCoTaskMem(pidl);
 
 			Icon IconOpenFolder = null;
 			IconOpenFolder = (Icon)System.Drawing.Icon.FromHandle(Info.hIcon).Clone();
@@ -149,6 +150,7 @@ namespace Dravenex.Windows.Forms
 			uFlags = 0x100 | 0x10 | 0x8 | 0x1;
 
 			SHGetFileInfo(pidl, (uint)0x10, ref Info, (uint)Marshal.SizeOf(Info), uFlags);
+			Marshal.FreeCoTaskMem(pidl);
 
 			Icon Icon = (Icon)Icon.FromHandle(Info.hIcon).Clone();
 			Win32.DestroyIcon(Info.hIcon);
@@ -178,6 +180,7 @@ namespace Dravenex.Windows.Forms
 			SHGetSpecialFolderLocation(0, 17, ref pidl);
 
 			SHGetFileInfo(pidl, (uint)0x10, ref Info, (uint)Marshal.SizeOf(Info), uFlags);
+			Marshal.FreeCoTaskMem(pidl);
 
 			Icon = (Icon)Icon.FromHandle(Info.hIcon).Clone();
 			Win32.DestroyIcon(Info.hIcon);
@@ -282,6 +285,7 @@ namespace Dravenex.Windows.Forms
 			SHGetSpecialFolderLocation(0, 18, ref pidl);
 
 			SHGetFileInfo(pidl, (uint)0x10, ref Info, (uint)Marshal.SizeOf(Info), uFlags);
+			Marshal.FreeCoTaskMem(pidl);
 
             Icon = (Icon)Icon.FromHandle(Info.hIcon).Clone();
             Win32.DestroyIcon(Info.hIcon);
