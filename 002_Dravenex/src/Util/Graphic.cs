@@ -145,7 +145,8 @@ namespace Dravenex.Util
 
         public static void Draw3D(Graphics gc, Rectangle rect, Color backGround)
         {
-            gc.FillRectangle(new SolidBrush(backGround), rect);
+            using (SolidBrush brush = new SolidBrush(backGround))
+                gc.FillRectangle(brush, rect);
 
             gc.DrawLines(SystemPens.ControlLightLight, new Point[] 
             { new Point(rect.Left, rect.Top), new Point(rect.Right, rect.Top), 
@@ -158,15 +159,18 @@ namespace Dravenex.Util
 
         public static void Draw3D(Graphics gc, Rectangle rect, Color backGround, Color Border)
         {
-            gc.FillRectangle(new SolidBrush(backGround), rect);
+            using (SolidBrush brush = new SolidBrush(backGround))
+                gc.FillRectangle(brush, rect);
 
             gc.DrawLines(SystemPens.ControlLightLight, new Point[] 
             { new Point(rect.Left, rect.Top), new Point(rect.Right, rect.Top), 
               new Point(rect.Left, rect.Top), new Point(rect.Left, rect.Bottom)});
 
-            gc.DrawLines(new Pen(Border), new Point[] 
+            Pen pen = new Pen(Border);
+            gc.DrawLines(pen, new Point[] 
             { new Point(rect.Right, rect.Top), new Point(rect.Right, rect.Bottom), 
               new Point(rect.Right, rect.Bottom), new Point(rect.Left, rect.Bottom)});
+            pen.Dispose();
         }
 
         public static float GetFontHeight(Graphics gc, Font font)
@@ -182,7 +186,11 @@ namespace Dravenex.Util
             StringFormat format = new StringFormat(StringFormatFlags.NoWrap);
             format.SetMeasurableCharacterRanges(characterRanges);
             Region[] stringRegions = gc.MeasureCharacterRanges(text, font, layoutRect, format);
-            return stringRegions[0].GetBounds(gc).Height;
+            float height = stringRegions[0].GetBounds(gc).Height;
+            format.Dispose();
+            foreach (Region region in stringRegions)
+                region.Dispose();
+            return height;
         }
 
         public static float GetTextWidth(Graphics gc, Font font, string text)
@@ -197,7 +205,11 @@ namespace Dravenex.Util
             StringFormat format = new StringFormat(StringFormatFlags.NoWrap);
             format.SetMeasurableCharacterRanges(characterRanges);
             Region[] stringRegions = gc.MeasureCharacterRanges(text, font, layoutRect, format);
-            return stringRegions[0].GetBounds(gc).Width;
+            float width = stringRegions[0].GetBounds(gc).Width;
+            format.Dispose();
+            foreach (Region region in stringRegions)
+                region.Dispose();
+            return width;
         }
 
         public static SizeF GetTextSize(Graphics gc, Font font, string text)
@@ -214,7 +226,11 @@ namespace Dravenex.Util
             StringFormat format = new StringFormat(StringFormatFlags.NoWrap);
             format.SetMeasurableCharacterRanges(characterRanges);
             Region[] stringRegions = gc.MeasureCharacterRanges(alltext, font, layoutRect, format);
-            return new SizeF(stringRegions[0].GetBounds(gc).Width, stringRegions[1].GetBounds(gc).Height);
+            SizeF size = new SizeF(stringRegions[0].GetBounds(gc).Width, stringRegions[1].GetBounds(gc).Height);
+            format.Dispose();
+            foreach (Region region in stringRegions)
+                region.Dispose();
+            return size;
         }
 
 

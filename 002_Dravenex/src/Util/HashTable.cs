@@ -141,7 +141,7 @@ namespace Dravenex.Util {
                 values.RemoveAt(keys.IndexOf(key));
             }
             keys.Remove(key);
-            if (RemoveElement != null)
+            if (index > -1 && RemoveElement != null)
                 RemoveElement(this, new HashTableEventArgs(index, key, value));
         }
 

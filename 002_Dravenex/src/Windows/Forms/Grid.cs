@@ -570,7 +570,8 @@ namespace Dravenex.Windows.Forms
 			selectedRows		= new ArrayList();
 			unselectedRows		= new ArrayList();
 			columnWidths		= new ArrayList();
-			rowHeight			= (int)Graphic.GetFontHeight(CreateGraphics(), Font) + 4;
+			using (Graphics gc = CreateGraphics())
+				rowHeight		= (int)Graphic.GetFontHeight(gc, Font) + 4;
 			useVScrollBar		= useHScrollBar = true;
 			InitializeScrollBars();
 			borderStyle		= BorderStyle.None;
@@ -1125,7 +1126,7 @@ namespace Dravenex.Windows.Forms
 				if (VScrollBar.LargeChange > VScrollBar.Maximum)
 					VScrollBar.LargeChange = VScrollBar.Maximum;
 			}
-			VScrollBar.Value = 0;
+			VScrollBar.Value = Math.Min(topRow * rowHeight, VScrollBar.Maximum);
 		}
 
 		/// <summary> Calculate all parameters of the horizontal ScrollBar.</summary>
@@ -1169,11 +1170,11 @@ namespace Dravenex.Windows.Forms
 			int oldLeftCol = leftCol;
 			if(e.NewValue > leftCol)
 			{
-				if(leftCol < headers.Count) leftCol++;
+				if(leftCol < headers.Count) leftCol = e.NewValue;
 			}
 			else if(e.NewValue < leftCol && leftCol > 0)
 			{
-				leftCol--;
+				leftCol = e.NewValue;
 			}
 			if(oldLeftCol != leftCol) Invalidate();
 		}

@@ -582,8 +582,9 @@ namespace Dravenex.Windows.Forms
 				{
 					RectangleF lastClip = gc.ClipBounds;				
 					gc.SetClip(new Rectangle(rect.Left + 2, rect.Top, rect.Width + 1 , rect.Height + 1));
-					gc.DrawString(s,
-						this.font, new SolidBrush(color), this.GetAlignPos(gc, rect, this.textAlign, s));												
+					using(SolidBrush brush = new SolidBrush(color))
+						gc.DrawString(s,
+							this.font, brush, this.GetAlignPos(gc, rect, this.textAlign, s));												
 					gc.SetClip(lastClip);
 				}
 			}

@@ -269,7 +269,7 @@ namespace Dravenex.Windows.Forms
 
 			base.OnMouseDown(e);
 
-			for(int i = 0; i < headers.Count; i++)
+			for(int i = 0; i < 2; i++)
 				InvalidateCell(i, lastPoint.Y);
 
 			Rectangle cellrect = CellRect(currentCol, currentRow);
@@ -402,14 +402,15 @@ namespace Dravenex.Windows.Forms
 		private void updateFocus()
 		{
 			for(int i = 0; i < unselectedRows.Count; i++)
-				for(int col = 0; col < headers.Count; col++)
+				for(int col = 0; col < 2; col++)
 					InvalidateCell(col, (int)unselectedRows[i]);
 			for(int i = 0; i < selectedRows.Count; i++)
-				for(int col = 0; col < headers.Count; col++)
+				for(int col = 0; col < 2; col++)
 					InvalidateCell(col, (int)selectedRows[i]);
 		}
 		protected override void OnLostFocus(System.EventArgs e)
 		{
+			base.OnLostFocus(e);
 			base.ClearFocus();
 			updateFocus();
 		}

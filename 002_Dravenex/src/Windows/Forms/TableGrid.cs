@@ -314,7 +314,7 @@ public class TableGrid : Grid
 			if (headers[col].GetType() == typeof(MarkerGridElement) && col < headers.Count - 1)
 				col++;
 
-			if (accept && col > 0 && col < headers.Count)
+			if (accept && col >= 0 && col < headers.Count)
 			{
 				if (c != col || r != row)
 				{
@@ -453,7 +453,9 @@ public class TableGrid : Grid
 	protected override void OnLostFocus(EventArgs e)
 	{
 		// The current cell is kept while an editor is open, so a focus change during editing does
-		// not drop it.
+		// not drop it. CloseEditor calls this with no event arguments for a focus lost while editing,
+		// which was raised then.
+		if (e != null) base.OnLostFocus(e);
 		if (!this.IsEdited) row = col = -1;
 		ClearFocus();
 

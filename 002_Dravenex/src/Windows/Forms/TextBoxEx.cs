@@ -295,7 +295,6 @@ namespace Dravenex.Windows.Forms
                             e.Handled = !Char.IsPunctuation(e.KeyChar);
                             break;
                         case '*':
-                            base.OnKeyPress(e);
                             break;
                     }
                 }
@@ -303,6 +302,7 @@ namespace Dravenex.Windows.Forms
                 {
                     e.Handled = true;
                 }
+                base.OnKeyPress(e);
 
 				if (!e.Handled)
                 {
@@ -797,7 +797,8 @@ namespace Dravenex.Windows.Forms
 	                this.TextColor = this.ForeColor;
 
 	                // Gets background color
-	                this.Graphics.FillRectangle(new SolidBrush(this.BackColor), ClientRectangle);
+	                using (SolidBrush BackBrush = new SolidBrush(this.BackColor))
+	                    this.Graphics.FillRectangle(BackBrush, ClientRectangle);
 
 	                //draw the selection
 	                if (this.ReadOnly == false && this.SelectionLength > 0)
@@ -809,7 +810,7 @@ namespace Dravenex.Windows.Forms
 	                        Point p2 = this.GetPointFromPos(this.SelectionStart + this.SelectionLength);
 
 	                        Rectangle rect = new Rectangle(p1.X, 1, p2.X - p1.X, this.ClientRectangle.Height - 2);
-	                        this.Graphics.FillRectangle(new SolidBrush(Color.CornflowerBlue), rect);			
+	                        this.Graphics.FillRectangle(Brushes.CornflowerBlue, rect);			
 	                    }
 	                }
 
@@ -819,12 +820,14 @@ namespace Dravenex.Windows.Forms
 	                }
 	                else
 	                {
-	                    this.Graphics.DrawString(this.Text, Font, new SolidBrush(this.TextColor), new Point(this.XOffset, 1));
+	                    using (SolidBrush TextBrush = new SolidBrush(this.TextColor))
+	                        this.Graphics.DrawString(this.Text, Font, TextBrush, new Point(this.XOffset, 1));
 	                }
 	                // draw the caret
 	                if (this.ReadOnly == false && this.IsCaretVisible)
 	                {
-	                    this.Graphics.FillRectangle(new SolidBrush(Color), XPos + XOffset, 1, Width, ClientRectangle.Height - 3);
+	                    using (SolidBrush CaretBrush = new SolidBrush(Color))
+	                        this.Graphics.FillRectangle(CaretBrush, XPos + XOffset, 1, Width, ClientRectangle.Height - 3);
 	                }
 
 	                // Displays content in the TextBoxEx object
