@@ -865,6 +865,12 @@ namespace Dravenex.Windows.Forms
 		{
 			base.OnMouseMove(e);
 		}
+
+		/// <summary> Raises LostFocus without the grid's own clearing and repaint. </summary>
+		protected void ThrowLostFocus(EventArgs e)
+		{
+			base.OnLostFocus(e);
+		}
 		
 		/// <summary> Used by keyboard control. </summary>
 		public void ClickMouseDown(MouseEventArgs e)

@@ -410,7 +410,7 @@ namespace Dravenex.Windows.Forms
 		}
 		protected override void OnLostFocus(System.EventArgs e)
 		{
-			base.OnLostFocus(e);
+			ThrowLostFocus(e);
 			base.ClearFocus();
 			updateFocus();
 		}

@@ -455,7 +455,7 @@ public class TableGrid : Grid
 		// The current cell is kept while an editor is open, so a focus change during editing does
 		// not drop it. CloseEditor calls this with no event arguments for a focus lost while editing,
 		// which was raised then.
-		if (e != null) base.OnLostFocus(e);
+		if (e != null) ThrowLostFocus(e);
 		if (!this.IsEdited) row = col = -1;
 		ClearFocus();
 
