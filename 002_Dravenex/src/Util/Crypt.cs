@@ -21,14 +21,16 @@ namespace Dravenex.Util
 
         public static string DecryptUsingDES(byte[] key, byte[] vector, string value)
         {
-            DES des = new DESCryptoServiceProvider();
-            MemoryStream ms = new MemoryStream();
-            CryptoStream cs = new CryptoStream(ms, des.CreateDecryptor(key, vector), CryptoStreamMode.Write);
-            byte[] inputByteArray = Convert.FromBase64String(value);
-            cs.Write(inputByteArray, 0, inputByteArray.Length);
-            cs.FlushFinalBlock();
-            cs.Close();
-            return (new UTF8Encoding()).GetString(ms.ToArray());
+            using (DES des = new DESCryptoServiceProvider())
+            using (MemoryStream ms = new MemoryStream())
+            using (CryptoStream cs = new CryptoStream(ms, des.CreateDecryptor(key, vector), CryptoStreamMode.Write))
+            {
+                byte[] inputByteArray = Convert.FromBase64String(value);
+                cs.Write(inputByteArray, 0, inputByteArray.Length);
+                cs.FlushFinalBlock();
+                cs.Close();
+                return (new UTF8Encoding()).GetString(ms.ToArray());
+            }
         }
     }
 }
