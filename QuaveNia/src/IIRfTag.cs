@@ -13,13 +13,13 @@ using stdole;
 namespace QuaveNia
 {
     /// <summary>
-    /// InterfaceType(2) makes this a pure dispinterface, and TypeLibType(4096) marks it as
+    /// InterfaceIsIDispatch makes this a pure dispinterface, and FDispatchable marks it as
     /// dispatchable.
     /// </summary>
     [ComImport]
     [Guid("19889854-F666-4034-93B2-C6FD03219526")]
-    [InterfaceType(2)]
-    [TypeLibType(4096)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface IIRfTag
     {
         [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)]

@@ -9,13 +9,13 @@ using System.Runtime.InteropServices;
 namespace QuaveNia
 {
     /// <summary>
-    /// Because InterfaceType(2) makes this a dispinterface, the sink is reached only through
+    /// Because InterfaceIsIDispatch makes this a dispinterface, the sink is reached only through
     /// IDispatch by these DispIds.
     /// </summary>
     [ComImport]
-    [TypeLibType(4096)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [Guid("E944219D-60B3-4031-96F6-F30AE8EE7AB1")]
-    [InterfaceType(2)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IIRfTagEvent
     {
         [DispId(1)]

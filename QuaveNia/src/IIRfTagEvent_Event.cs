@@ -7,7 +7,7 @@ namespace QuaveNia
     /// object a handler is added to, and hands each add and remove to it.
     /// </summary>
     [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(IIRfTagEvent), typeof(IIRfTagEvent_EventProvider))]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public interface IIRfTagEvent_Event
     {

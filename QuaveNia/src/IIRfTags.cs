@@ -9,8 +9,8 @@ namespace QuaveNia
 {
     [ComImport]
     [Guid("FCBCDB59-C2A5-4420-8579-083055AE9798")]
-    [TypeLibType(4096)]
-    [InterfaceType(2)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IIRfTags
     {
         [return: MarshalAs(UnmanagedType.BStr)]

@@ -8,8 +8,8 @@ using System.Runtime.InteropServices;
 namespace QuaveNia
 {
     [ComImport]
-    [InterfaceType(2)]
-    [TypeLibType(4096)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [Guid("62714E2F-1F07-40FE-AEFF-0A18E6D88E6E")]
     public interface IITagBlock
     {

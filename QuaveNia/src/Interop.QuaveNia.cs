@@ -2,8 +2,8 @@ namespace QuaveNia
 {
     
     
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4096)))]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(2)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     [System.Runtime.InteropServices.GuidAttribute("9D5C40F4-E0A9-4032-AA26-04054F8C3D82")]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public interface IITagProperty
@@ -31,8 +31,8 @@ namespace QuaveNia
     }
     
     [System.Runtime.InteropServices.GuidAttribute("1B7011B9-B83B-4756-9D3D-AE03D9FB87B9")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
-    [System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public class IRfTagEventClass : IIRfTagEvent, IRfTagEvent
     {
@@ -60,9 +60,9 @@ namespace QuaveNia
         public virtual extern bool SetError(QuaveNia.enumErrorCode code, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)] object item, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object Value);
     }
     
-    [System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.GuidAttribute("C529C61A-500D-4569-9B35-E4F980252240")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public class RfTagBlockClass : IITagBlock, RfTagBlock
     {
@@ -95,8 +95,8 @@ namespace QuaveNia
     
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("QuaveNia.IIRfTagEvent\0\0")]
     [System.Runtime.InteropServices.GuidAttribute("3046404B-0257-450E-B6B1-D4783F7C75AE")]
-    [System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public class RfTagClass : IIRfTag, RfTag, IIRfTagEvent_Event
     {
@@ -197,8 +197,8 @@ namespace QuaveNia
         public virtual extern event QuaveNia.IIRfTagEvent_SetErrorEventHandler SetError;
     }
     
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
-    [System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.GuidAttribute("15E36766-B8AE-4D97-AF3F-1120E736A3EF")]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public class RfTagPropertyClass : IITagProperty, RfTagProperty
@@ -225,9 +225,9 @@ namespace QuaveNia
         public virtual extern bool Reset();
     }
     
-    [System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.GuidAttribute("0E07504B-DE55-426B-9DCA-D066AF5F2092")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public class RfTagsClass : IIRfTags, RfTags
     {
