@@ -30,11 +30,11 @@ namespace QuaveNia
         /// Unadvise, so it must keep the value Advise gave.
         /// </summary>
         public int m_dwCookie;
-        public string GetDataSourceDesc(object a, string b)
+        public string GetDataSourceDesc(object item, string format)
         {
             if (m_GetDataSourceDescDelegate != null)
             {
-                return m_GetDataSourceDescDelegate.Invoke(a, b);
+                return m_GetDataSourceDescDelegate.Invoke(item, format);
             }
             return null;
         }
@@ -43,32 +43,32 @@ namespace QuaveNia
         /// The &amp;&amp; short-circuits, so with no handler the call returns false and Value keeps
         /// whatever the caller passed in.
         /// </summary>
-        public bool GetDataSourceValue(object a, ref object b)
+        public bool GetDataSourceValue(object item, ref object Value)
         {
-            return m_GetDataSourceValueDelegate != null && m_GetDataSourceValueDelegate.Invoke(a, ref b);
+            return m_GetDataSourceValueDelegate != null && m_GetDataSourceValueDelegate.Invoke(item, ref Value);
         }
 
-        public string GetSystemInfo(int a, string b)
+        public string GetSystemInfo(int group, string format)
         {
             if (m_GetSystemInfoDelegate != null)
             {
-                return m_GetSystemInfoDelegate.Invoke(a, b);
+                return m_GetSystemInfoDelegate.Invoke(group, format);
             }
             return null;
         }
 
-        public bool SetDataSourceValue(object a, object b)
+        public bool SetDataSourceValue(object item, object Value)
         {
-            return m_SetDataSourceValueDelegate != null && m_SetDataSourceValueDelegate.Invoke(a, b);
+            return m_SetDataSourceValueDelegate != null && m_SetDataSourceValueDelegate.Invoke(item, Value);
         }
 
         /// <summary>
         /// SetError follows the same rule: without a handler it answers false and leaves the by-ref
         /// Value untouched.
         /// </summary>
-        public bool SetError(enumErrorCode a, object b, ref object c)
+        public bool SetError(enumErrorCode code, object item, ref object Value)
         {
-            return m_SetErrorDelegate != null && m_SetErrorDelegate.Invoke(a, b, ref c);
+            return m_SetErrorDelegate != null && m_SetErrorDelegate.Invoke(code, item, ref Value);
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace QuaveNia
             // connection point is requested.
             uuid = new System.Guid(bytes);
             m_ConnectionPointContainer.FindConnectionPoint(ref uuid, out connectionpoint);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)connectionpoint;
+            m_ConnectionPoint = connectionpoint;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
