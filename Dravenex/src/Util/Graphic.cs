@@ -307,9 +307,9 @@ namespace Dravenex.Util
 
         public static Color Average(Color color1, double rate1, Color color2, double rate2)
         {
-            return Color.FromArgb((int)((double)color1.R * rate1) + (int)((double)color2.R * rate2),
-                (int)((double)color1.G * rate1) + (int)((double)color2.G * rate2),
-                (int)((double)color1.B * rate1) + (int)((double)color2.B * rate2));
+            return Color.FromArgb((int)(color1.R * rate1) + (int)(color2.R * rate2),
+                (int)(color1.G * rate1) + (int)(color2.G * rate2),
+                (int)(color1.B * rate1) + (int)(color2.B * rate2));
         }
     }
 }
