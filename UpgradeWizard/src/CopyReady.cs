@@ -112,11 +112,11 @@ namespace UpgradeWizard
         /// The resource lookups in InitializeComponent and the PageTitle read use whatever UI
         /// culture the thread has at construction; Load replaces them with the stored language.
         /// </summary>
-        public CopyReady(UserConfig userCfgParam, UpgradeWizard mypage)
+        public CopyReady(UserConfig userCfgParam, UpgradeWizard wizardParam)
 		{
 			InitializeComponent();
 			title = resources.GetString("PageTitle");
-            myWizard = mypage;
+            myWizard = wizardParam;
             userCfg = userCfgParam;
 
 		}
