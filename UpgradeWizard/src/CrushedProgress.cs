@@ -1,7 +1,7 @@
 /*
  * Runs the file conversion as soon as the page loads. It sets the UI culture from the user's
  * language setting, fills the labels for that language, and sizes the progress bar from
- * treat.setTotal_Crused(). It then calls treat.crushed synchronously, passing the bar, the
+ * treat.setTotal_Crushed(). It then calls treat.crushed synchronously, passing the bar, the
  * error-count label, label2 and this page so it can update them as it works. Afterwards the bar is
  * forced full, and the text left in labelErr picks the final icon.
  */
@@ -170,7 +170,7 @@ namespace UpgradeWizard
             pictureBox1.Image = pictureBox1.InitialImage = global::UpgradeWizard.Properties.Resources.sable4;
             progressBar1.Minimum = 0;
             // The maximum is one above the total, so 10 files give a range of 0 to 11.
-            progressBar1.Maximum = treat.setTotal_Crused() + 1;
+            progressBar1.Maximum = treat.setTotal_Crushed() + 1;
             treat.crushed(progressBar1, labelErr, label2,this, resources);
             pictureBox1.Image = pictureBox1.InitialImage = global::UpgradeWizard.Properties.Resources.valid;
             // Fills the bar whatever value treat.crushed reached.

@@ -250,7 +250,7 @@ namespace UpgradeWizard
         /// <summary>
         /// Index 1 picks French; index 0 and any other index, including -1 when the selection is
         /// cleared, pick English. The culture is set before displayText so its GetString calls read
-        /// the new language, and refrechCulture and Refresh then let the wizard redraw with it.
+        /// the new language, and refreshCulture and Refresh then let the wizard redraw with it.
         /// Example: choosing the second item sets fr-FR, stores "FrenchCulture", then reloads the
         /// title and the three labels in French.
         /// </summary>
@@ -278,7 +278,7 @@ namespace UpgradeWizard
             }
 
             displayText();
-            myWizard.refrechCulture();
+            myWizard.refreshCulture();
             myWizard.Refresh();
         }
 

@@ -30,7 +30,7 @@ namespace UpgradeWizard
             Pages.Add(fileTypeSelection);
             Pages.Add(new CopyReady(userCfg, this));
             Pages.Add(crushedProgress);
-            refrechCulture();
+            refreshCulture();
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace UpgradeWizard
         /// <summary>
         /// Sets the title, the header and the button texts in the current UI culture.
         /// </summary>
-        public void refrechCulture()
+        public void refreshCulture()
         {
             Title = Text = global::UpgradeWizard.Properties.Resources.Wizard_Title;
             panelTitle.Text = Title;
@@ -70,7 +70,7 @@ namespace UpgradeWizard
                 page.Hide();
                 page.Show();
             }
-            refrechCulture();
+            refreshCulture();
         }
 
         protected override void OnNextPage()

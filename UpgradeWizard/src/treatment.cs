@@ -36,7 +36,7 @@ namespace UpgradeWizard
         /// <summary>
         /// Lists the files of the checked types under the source folder and returns their count.
         /// </summary>
-        public int setTotal_Crused()
+        public int setTotal_Crushed()
         {
             bool[] chosen = { userCfg.data, userCfg.describer, userCfg.document, userCfg.filePrint,
                               userCfg.formulas, userCfg.global, userCfg.image, userCfg.query };
